@@ -75,6 +75,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public void SetActive(bool value)
         {
@@ -281,8 +282,7 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour b in Behaviours())
-                if (!b.started && Alive(b)) { b.started = true; Send(b, "Start"); }
+            StartNew();
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Alive(b)) Send(b, "Update");
             foreach (Call c in invokes.ToList())
@@ -295,10 +295,18 @@ namespace UnityEngine
                 if (c.frame < frameCount && c.due <= Time.time) Resume(c);
             Triggers<Collider, Rigidbody>(c => c.radius, false, "OnTriggerEnter");
             Triggers<Collider2D, Rigidbody2D>(c => c.radius, true, "OnTriggerEnter2D");
+            StartNew();
             Labels.Clear();
-            foreach (MonoBehaviour b in Behaviours()) if (Alive(b)) Send(b, "OnGUI");
+            foreach (MonoBehaviour b in Behaviours()) if (b.started && Alive(b)) Send(b, "OnGUI");
             DestroyDue();
             if (pendingScene >= 0) Load(pendingScene);
+        }
+
+        /// <summary>Start runs once before a behaviour's first Update or OnGUI.</summary>
+        static void StartNew()
+        {
+            foreach (MonoBehaviour b in Behaviours())
+                if (!b.started && Alive(b)) { b.started = true; Send(b, "Start"); }
         }
 
         static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();

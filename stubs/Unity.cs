@@ -40,7 +40,8 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value)
         {
-            Values()[key] = value;
+            if (Values().TryGetValue(key, out int old) && old == value) return;
+            values[key] = value;
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             File.WriteAllLines(path, values.Select(kv => kv.Key + "\t" + kv.Value));
         }
