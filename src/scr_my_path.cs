@@ -65,10 +65,10 @@ public class scr_my_path : MonoBehaviour
             animator = GetComponent<Animator>();
             range = range + Random.Range(0f, 5f);
 
-            speed2 = speed * (1 + (Percspeed / 100));
             GC = GameObject.FindWithTag("GC");
             GameControllerScript = GC.GetComponent<scr_gameController>();
             whatami();
+            speed2 = speed * (1 + (Percspeed / 100));
             cooldown = cooldown * (1 + (Perccooldown / 100));
             range = range * (1 + (Percrange / 100));
             health = (health * (1 + (Perchealth / 100))) + armor;
@@ -180,10 +180,10 @@ public class scr_my_path : MonoBehaviour
                     bulletList[i + 1].transform.position = firePoint.position;
                     bulletList[i + 1].transform.rotation = firePoint.rotation;
                     bulletList[i + 1].SetActive(true);
-                    bulletList[i + 1].GetComponent<Bullet_e>().Seek(target);
-                    bulletList[i + 1].GetComponent<Bullet_e>().Seek(damage);
-                    bulletList[i + 1].GetComponent<Bullet_e>().Seek(Klasse);
-                    bulletList[i + 1].GetComponent<Bullet_e>().Seek(transform.forward);
+                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(damage);
+                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
@@ -192,10 +192,10 @@ public class scr_my_path : MonoBehaviour
                     bulletList[i + 2].transform.position = firePoint.position;
                     bulletList[i + 2].transform.rotation = firePoint.rotation;
                     bulletList[i + 2].SetActive(true);
-                    bulletList[i + 2].GetComponent<Bullet_e>().Seek(target);
-                    bulletList[i + 2].GetComponent<Bullet_e>().Seek(damage);
-                    bulletList[i + 2].GetComponent<Bullet_e>().Seek(Klasse);
-                    bulletList[i + 2].GetComponent<Bullet_e>().Seek(transform.forward);
+                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(damage);
+                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
@@ -204,10 +204,10 @@ public class scr_my_path : MonoBehaviour
                     bulletList[i + 4].transform.position = firePoint.position;
                     bulletList[i + 4].transform.rotation = firePoint.rotation;
                     bulletList[i + 4].SetActive(true);
-                    bulletList[i + 4].GetComponent<Bullet_e>().Seek(target);
-                    bulletList[i + 4].GetComponent<Bullet_e>().Seek(damage);
-                    bulletList[i + 4].GetComponent<Bullet_e>().Seek(Klasse);
-                    bulletList[i + 4].GetComponent<Bullet_e>().Seek(transform.forward);
+                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(damage);
+                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
@@ -216,10 +216,10 @@ public class scr_my_path : MonoBehaviour
                     bulletList[i + 5].transform.position = firePoint.position;
                     bulletList[i + 5].transform.rotation = firePoint.rotation;
                     bulletList[i + 5].SetActive(true);
-                    bulletList[i + 5].GetComponent<Bullet_e>().Seek(target);
-                    bulletList[i + 5].GetComponent<Bullet_e>().Seek(damage);
-                    bulletList[i + 5].GetComponent<Bullet_e>().Seek(Klasse);
-                    bulletList[i + 5].GetComponent<Bullet_e>().Seek(transform.forward);
+                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(damage);
+                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(transform.forward);
                 }
 
 

@@ -26,3 +26,17 @@ static class Game
     public static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     public static GameObject Obj(string name) => GameObject.Find(name);
 }
+
+static class Battle
+{
+    /// <summary>Opens the battlefield from the menu, the guide already seen.</summary>
+    public static scr_gameController Open(params (string key, int value)[] prefs)
+    {
+        Game.Start(prefs.Append(("firstTut", 1)).ToArray());
+        Game.Do("scr_Levelswitch.PlayGame", "frames 70");
+        Xunit.Assert.Equal(1, Engine.SceneIndex);
+        return Game.Find<scr_gameController>();
+    }
+
+    public static int Active(string name) => Engine.Live().Count(g => g.name == name);
+}
