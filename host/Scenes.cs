@@ -78,6 +78,7 @@ public static class Scenes
             GameObject hud = Obj(name, gcObject.transform, typeof(RectTransform));
             Set(gc, name, Add<Slider>(hud));
             Add<scr_hud>(hud);
+            Add<Collider2D>(hud);
             hud.SetActive(false);
         }
         FillUI(gc, gcObject.transform);
