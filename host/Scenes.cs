@@ -21,16 +21,16 @@ public static class Scenes
     static readonly string[] StatNames = { "fireRate", "speed", "range", "health", "armor", "acc", "damage", "cooldown", "cost" };
     static readonly float[,] Stats =
     {
-        { 2.0f, 2.0f,  8f, 100f,  0f, 5f, 10f, 1.0f,  5f },
-        { 1.5f, 2.0f,  9f, 110f,  0f, 4f, 20f, 0.8f,  8f },
-        { 4.0f, 2.2f, 10f, 120f,  5f, 6f,  8f, 0.7f, 10f },
-        { 2.5f, 1.8f, 12f, 130f,  5f, 3f, 15f, 0.6f, 12f },
-        { 1.0f, 2.0f,  6f, 140f, 10f, 8f, 12f, 0.6f, 12f },
-        { 4.0f, 2.0f, 11f, 130f,  5f, 4f, 10f, 0.5f, 14f },
-        { 4.0f, 1.9f, 11f, 140f, 10f, 6f, 12f, 0.5f, 15f },
-        { 0.8f, 1.6f, 20f,  90f,  0f, 1f, 50f, 0.4f, 18f },
-        { 0.8f, 1.6f, 14f, 120f,  5f, 5f, 30f, 0.3f, 20f },
-        { 0.6f, 1.5f, 16f, 130f,  5f, 3f, 45f, 0.3f, 25f },
+        { 2.0f, 2.0f, 15f, 100f,  0f, 5f, 10f, 1.0f,  5f },
+        { 1.5f, 2.0f, 16f, 110f,  0f, 4f, 20f, 0.8f,  8f },
+        { 4.0f, 2.2f, 18f, 120f,  5f, 6f,  8f, 0.7f, 10f },
+        { 2.5f, 1.8f, 20f, 130f,  5f, 3f, 15f, 0.6f, 12f },
+        { 1.0f, 2.0f, 12f, 140f, 10f, 8f, 12f, 0.6f, 12f },
+        { 4.0f, 2.0f, 19f, 130f,  5f, 4f, 10f, 0.5f, 14f },
+        { 4.0f, 1.9f, 19f, 140f, 10f, 6f, 12f, 0.5f, 15f },
+        { 0.8f, 1.6f, 30f,  90f,  0f, 1f, 50f, 0.4f, 18f },
+        { 0.8f, 1.6f, 22f, 120f,  5f, 5f, 30f, 0.3f, 20f },
+        { 0.6f, 1.5f, 25f, 130f,  5f, 3f, 45f, 0.3f, 25f },
     };
 
     public static void MainMenu()

@@ -20,7 +20,7 @@ public class MenuTests
         Assert.Contains(Engine.Labels, l => l.EndsWith("fps)"));
 
         Game.Do("scr_Levelswitch.SoldierMenu", "frames 70", "scr_Levelswitch.MainMenu", "frames 70");
-        Assert.Single(Engine.Live().Where(g => g.GetComponent<AudioManager>() != null));
+        Assert.Single(Engine.Live(), g => g.GetComponent<AudioManager>() != null);
         Assert.Equal(1, Engine.Played["Theme"]);
         Assert.Empty(Engine.Errors);
     }

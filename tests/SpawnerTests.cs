@@ -14,7 +14,7 @@ public class SpawnerTests
         Assert.Equal(30, spawner.SoldierPoints);
         Game.Do("scr_my_spawner._Glock2", "frames 50");
         Assert.Equal(25, spawner.SoldierPoints);
-        Assert.Single(Engine.Live().Where(g => g.name == "myGlock"));
+        Assert.Single(Engine.Live(), g => g.name == "myGlock");
         Assert.Equal(0.5f, slider.value, 3);
 
         Game.Do("scr_my_spawner._Glock2", "frames 50");
@@ -44,7 +44,7 @@ public class SpawnerTests
         Game.Do($"frames {300 - en.ttimer}");
         Assert.Null(Game.Obj("enGlock"));
         Game.Do("frames 2");
-        Assert.Single(Engine.Live().Where(g => g.name == "enGlock"));
+        Assert.Single(Engine.Live(), g => g.name == "enGlock");
         Assert.Equal(15, en.SoldierPoints);
         Game.Do("frames 903");
         Assert.Equal(3, Engine.Live().Count(g => g.name == "enGlock"));
