@@ -82,7 +82,7 @@ namespace UnityEngine
             if (active == value) return;
             bool was = activeInHierarchy;
             active = value;
-            if (was != activeInHierarchy && !prefab && !Engine.loading) Engine.Switch(this, value);
+            if (was != activeInHierarchy && !prefab && !Engine.loading) Engine.Wake(this, value);
         }
 
         public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name);
@@ -355,7 +355,8 @@ namespace UnityEngine
             Send(c, "OnEnable");
         }
 
-        static void Wake(GameObject g, bool on)
+        /// <summary>An object came into (Awake the first time, OnEnable) or went out of (OnDisable) the active hierarchy.</summary>
+        internal static void Wake(GameObject g, bool on)
         {
             foreach (Component c in g.components.ToList())
                 if (!on) { if (c.awoken) Send(c, "OnDisable"); }
@@ -364,9 +365,6 @@ namespace UnityEngine
             foreach (Transform t in g.transform.children.ToList())
                 if (t.gameObject.activeSelf) Wake(t.gameObject, on);
         }
-
-        /// <summary>An object came into or went out of the active hierarchy.</summary>
-        internal static void Switch(GameObject g, bool on) => Wake(g, on);
 
         /// <summary>Calls a method found by name, whatever its access, if the component has one.</summary>
         public static bool Send(Component c, string method, params object[] args)
