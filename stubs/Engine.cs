@@ -329,12 +329,13 @@ namespace UnityEngine
         static void Triggers<TCollider, TBody>(Func<TCollider, float> radius, bool flat, string message) where TCollider : Component
         {
             List<TCollider> all = Live().SelectMany(g => g.components.OfType<TCollider>()).ToList();
+            bool[] body = all.Select(c => c.GetComponent<TBody>() != null).ToArray();
             var now = new HashSet<(Component, Component)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     TCollider a = all[i], b = all[j];
-                    if (a.GetComponent<TBody>() == null && b.GetComponent<TBody>() == null) continue;
+                    if (!body[i] && !body[j]) continue;
                     Vector3 d = a.transform.position - b.transform.position;
                     if (flat) d.z = 0f;
                     if (d.magnitude > radius(a) + radius(b)) continue;
