@@ -2,8 +2,8 @@
  * Runs the battlefield guide with the same stage counter and pauses the game by setting timeScale
  * to 0 on a first run. Update still runs while paused, so the stages keep responding to tutgo
  * calls. Stage 1 and the arrow stages advance themselves in the frame they run. The last stage
- * restores time, stores firstTut as 1 so both guides are skipped afterwards, and destroys the
- * object.
+ * restores time, shows Fade again, stores firstTut as 1 so both guides are skipped afterwards,
+ * and destroys the object.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -101,6 +101,7 @@ public class Tutorial2 : MonoBehaviour {
             case 12:
                 // Undoes the pause set in Start.
                 Time.timeScale = 1;
+                Fade.gameObject.SetActive(true);
                 firstTut = 1;
                 // Stores the flag that both this class and Tutorial check in Start to skip their
                 // guide.

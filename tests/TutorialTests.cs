@@ -42,7 +42,7 @@ public class TutorialTests
     }
 
     [Fact]
-    public void BattlefieldGuidePausesStepsThroughResumesAndRemembersItself()
+    public void BattlefieldGuidePausesStepsThroughResumesRemembersItselfAndLeavesTheButtonsWorking()
     {
         Game.Start();
         Game.Do("scr_Levelswitch.PlayGame", "frames 62");
@@ -57,6 +57,8 @@ public class TutorialTests
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(1, PlayerPrefs.GetInt("firstTut"));
         Assert.Null(Game.Obj("Tutorial2"));
+        Game.Do("scr_Levelswitch.MainMenu", "frames 70");
+        Assert.Equal(0, Engine.SceneIndex);
         Assert.Empty(Engine.Errors);
     }
 }
