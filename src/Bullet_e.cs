@@ -101,6 +101,7 @@ public class Bullet_e : MonoBehaviour
     {
         if (other.gameObject.tag == "my_soldier")
         {
+            target = other.transform;
             HitTarget();
         }
     }
@@ -129,7 +130,7 @@ public class Bullet_e : MonoBehaviour
 
     void Damage(Transform enemy)
     {
-        if (target != null)
+        if (enemy != null)
         {
 
             scr_my_path e = enemy.GetComponent<scr_my_path>();

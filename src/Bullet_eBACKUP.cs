@@ -1,7 +1,7 @@
 /*
  * Moves a projectile along the direction passed to the Vector3 Seek and removes it after 101
  * frames. On touching a "my_soldier" collider it spawns a one-second impact effect, damages the
- * target from the Transform Seek and destroys itself.
+ * soldier it touched and destroys itself.
  */
 using UnityEngine;
 
@@ -70,13 +70,13 @@ public class Bullet_eBACKUP : MonoBehaviour {
 
      void OnTriggerEnter(Collider other){
          if(other.gameObject.tag == "my_soldier"){
-
+             target = other.transform;
              HitTarget();
          }
      }
 
     void Damage(Transform enemy) {
-        if (target != null){
+        if (enemy != null){
         scr_my_path e = enemy.GetComponent<scr_my_path>();
         e.TakeDamage(damage, Klasse);
 

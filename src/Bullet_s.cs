@@ -95,7 +95,7 @@ public class Bullet_s : MonoBehaviour
 
         if (other.gameObject.tag == "enemy")
         {
-
+            target = other.transform;
             HitTarget();
         }
     }
@@ -121,7 +121,7 @@ public class Bullet_s : MonoBehaviour
 
     void Damage(Transform enemy)
     {
-        if (target != null)
+        if (enemy != null)
         {
 
             scr_en_path e = enemy.GetComponent<scr_en_path>();

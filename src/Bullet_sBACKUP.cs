@@ -1,7 +1,7 @@
 /*
  * Moves a projectile at speed units per second along the direction passed to the Vector3 Seek and
  * removes it after 101 frames. On entering an "enemy" collider it spawns a one-second impact
- * effect, hands damage and Klasse to the target's scr_en_path and destroys itself.
+ * effect, hands damage and Klasse to the touched enemy's scr_en_path and destroys itself.
  */
 using UnityEngine;
 
@@ -67,13 +67,13 @@ public class Bullet_sBACKUP : MonoBehaviour {
 
      void OnTriggerEnter(Collider other){
          if(other.gameObject.tag == "enemy"){
-
+             target = other.transform;
              HitTarget();
          }
      }
 
     void Damage(Transform enemy) {
-        if (target != null){
+        if (enemy != null){
         scr_en_path e = enemy.GetComponent<scr_en_path>();
         e.TakeDamage(damage, Klasse);
 

@@ -27,14 +27,14 @@ public class scr_en_path : MonoBehaviour
     public Transform firePoint;
     /// <summary>
     /// UpdateTarget sets this and Update reads it, so shooting happens only while a target was in
-    /// range at the last check.
+    /// range at the last check and still lives.
     /// </summary>
     private bool allowed;
     public bool my_base;
 
     /// <summary>
-    /// Pool of 30 bullets created in Start and reused by Shoot; Die and the round end destroy them
-    /// all.
+    /// Pool of 30 bullets created in Start and reused by Shoot; Die, the round end and a spawn the
+    /// points cannot pay for destroy them all.
     /// </summary>
     List<GameObject> bulletList;
     GameObject GC;
@@ -110,7 +110,11 @@ public class scr_en_path : MonoBehaviour
           GameObject.Find("en_spawner").GetComponent<scr_en_spawner>().SoldierPoints = GameObject.Find("en_spawner").GetComponent<scr_en_spawner>().SoldierPoints - cost ;
         }
 
-        else {Destroy(gameObject);}
+        else {
+            for (int i=0; i<bulletList.Count;i++){
+                Destroy(bulletList[i].gameObject);
+            }
+            Destroy(gameObject);}
         }
     }
 
@@ -173,9 +177,9 @@ public class scr_en_path : MonoBehaviour
 
         // Runs every frame, also while shooting, but nothing moves while speed is 0.
         transform.position = Vector3.MoveTowards(transform.position, waypoint_22, Time.deltaTime*speed);
-        // fireRate is subtracted per frame, not per second: with fireRate 2 the countdown falls
-        // from 100 to 0 in 50 frames, giving one shot every 50 frames.
-        if (fireCountdown <= 0f && allowed) {
+        // fireRate is subtracted per 1/60 s of game time: with fireRate 2 the countdown falls
+        // from 100 to 0 in 50/60 s, one shot every 50 frames at 60 fps, and holds while paused.
+        if (fireCountdown <= 0f && allowed && target != null) {
             animator.speed = 1f;
             Shoot();
 
@@ -184,7 +188,7 @@ public class scr_en_path : MonoBehaviour
 
         // The countdown keeps falling while no target is in range, so the first shot after locking
         // on can come at once.
-        fireCountdown -= fireRate;
+        fireCountdown -= fireRate*Time.deltaTime*60f;
 
         // At round end the pool and the soldier are destroyed without Die, so no kill or money is
         // counted.
@@ -218,60 +222,60 @@ public class scr_en_path : MonoBehaviour
 
                 // For an object named enShotgun, the bullets at i+1, i+2, i+4 and i+5 are fired as
                 // well. The soldier is re-aimed with a fresh random yaw before each one, so the
-                // pellets spread. They are taken by their offset from i, whatever their active
-                // state.
+                // pellets spread. They are taken by their offset from i, going on from the start of
+                // the pool past its end, whatever their active state.
                 if(gameObject.name == "enShotgun"){
                             Vector3 dir = target.position - transform.position;
                             Quaternion lookRotation = Quaternion.LookRotation(dir);
                             Vector3 rotation = lookRotation.eulerAngles;
                             transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc,-acc), 0f);
 
-                bulletList[i+1].transform.position = firePoint.position;
-                bulletList[i+1].transform.rotation = firePoint.rotation;
-                bulletList[i+1].SetActive(true);
-                bulletList[i+1].GetComponent<Bullet_e>().Seek(target);
-                bulletList[i+1].GetComponent<Bullet_e>().Seek(damage);
-                bulletList[i+1].GetComponent<Bullet_e>().Seek(Klasse);
-                bulletList[i+1].GetComponent<Bullet_e>().Seek(transform.forward);
+                bulletList[(i+1) % bulletList.Count].transform.position = firePoint.position;
+                bulletList[(i+1) % bulletList.Count].transform.rotation = firePoint.rotation;
+                bulletList[(i+1) % bulletList.Count].SetActive(true);
+                bulletList[(i+1) % bulletList.Count].GetComponent<Bullet_e>().Seek(target);
+                bulletList[(i+1) % bulletList.Count].GetComponent<Bullet_e>().Seek(damage);
+                bulletList[(i+1) % bulletList.Count].GetComponent<Bullet_e>().Seek(Klasse);
+                bulletList[(i+1) % bulletList.Count].GetComponent<Bullet_e>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                      lookRotation = Quaternion.LookRotation(dir);
                      rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc,-acc), 0f);
 
-                bulletList[i+2].transform.position = firePoint.position;
-                bulletList[i+2].transform.rotation = firePoint.rotation;
-                bulletList[i+2].SetActive(true);
-                bulletList[i+2].GetComponent<Bullet_e>().Seek(target);
-                bulletList[i+2].GetComponent<Bullet_e>().Seek(damage);
-                bulletList[i+2].GetComponent<Bullet_e>().Seek(Klasse);
-                bulletList[i+2].GetComponent<Bullet_e>().Seek(transform.forward);
+                bulletList[(i+2) % bulletList.Count].transform.position = firePoint.position;
+                bulletList[(i+2) % bulletList.Count].transform.rotation = firePoint.rotation;
+                bulletList[(i+2) % bulletList.Count].SetActive(true);
+                bulletList[(i+2) % bulletList.Count].GetComponent<Bullet_e>().Seek(target);
+                bulletList[(i+2) % bulletList.Count].GetComponent<Bullet_e>().Seek(damage);
+                bulletList[(i+2) % bulletList.Count].GetComponent<Bullet_e>().Seek(Klasse);
+                bulletList[(i+2) % bulletList.Count].GetComponent<Bullet_e>().Seek(transform.forward);
 
                      dir = target.position - transform.position;
                      lookRotation = Quaternion.LookRotation(dir);
                      rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc,-acc), 0f);
 
-                bulletList[i+4].transform.position = firePoint.position;
-                bulletList[i+4].transform.rotation = firePoint.rotation;
-                bulletList[i+4].SetActive(true);
-                bulletList[i+4].GetComponent<Bullet_e>().Seek(target);
-                bulletList[i+4].GetComponent<Bullet_e>().Seek(damage);
-                bulletList[i+4].GetComponent<Bullet_e>().Seek(Klasse);
-                bulletList[i+4].GetComponent<Bullet_e>().Seek(transform.forward);
+                bulletList[(i+4) % bulletList.Count].transform.position = firePoint.position;
+                bulletList[(i+4) % bulletList.Count].transform.rotation = firePoint.rotation;
+                bulletList[(i+4) % bulletList.Count].SetActive(true);
+                bulletList[(i+4) % bulletList.Count].GetComponent<Bullet_e>().Seek(target);
+                bulletList[(i+4) % bulletList.Count].GetComponent<Bullet_e>().Seek(damage);
+                bulletList[(i+4) % bulletList.Count].GetComponent<Bullet_e>().Seek(Klasse);
+                bulletList[(i+4) % bulletList.Count].GetComponent<Bullet_e>().Seek(transform.forward);
 
                      dir = target.position - transform.position;
                      lookRotation = Quaternion.LookRotation(dir);
                      rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc,-acc), 0f);
 
-                bulletList[i+5].transform.position = firePoint.position;
-                bulletList[i+5].transform.rotation = firePoint.rotation;
-                bulletList[i+5].SetActive(true);
-                bulletList[i+5].GetComponent<Bullet_e>().Seek(target);
-                bulletList[i+5].GetComponent<Bullet_e>().Seek(damage);
-                bulletList[i+5].GetComponent<Bullet_e>().Seek(Klasse);
-                bulletList[i+5].GetComponent<Bullet_e>().Seek(transform.forward);
+                bulletList[(i+5) % bulletList.Count].transform.position = firePoint.position;
+                bulletList[(i+5) % bulletList.Count].transform.rotation = firePoint.rotation;
+                bulletList[(i+5) % bulletList.Count].SetActive(true);
+                bulletList[(i+5) % bulletList.Count].GetComponent<Bullet_e>().Seek(target);
+                bulletList[(i+5) % bulletList.Count].GetComponent<Bullet_e>().Seek(damage);
+                bulletList[(i+5) % bulletList.Count].GetComponent<Bullet_e>().Seek(Klasse);
+                bulletList[(i+5) % bulletList.Count].GetComponent<Bullet_e>().Seek(transform.forward);
                 }
 
                 // Stopping at the first free bullet keeps each call to one shot, or one shotgun
@@ -285,7 +289,7 @@ public class scr_en_path : MonoBehaviour
         health -= amount;
         hitfrom = shooter;
 
-        if (health <= 0) {
+        if (health <= 0 && health + amount > 0) {
             Die();
         }
     }

@@ -168,7 +168,7 @@ public class scr_en_pathBACKUP : MonoBehaviour {
 	}
 
 	
-	  fireCountdown -= fireRate;
+	  fireCountdown -= fireRate*Time.deltaTime*60f;
 
 		if(!my_base && !GameControllerScript.nowround){
             Destroy(gameObject);
@@ -193,7 +193,7 @@ public class scr_en_pathBACKUP : MonoBehaviour {
  	{
 		health -= amount;
 		hitfrom = shooter;
-		if (health <= 0f){
+		if (health <= 0f && health + amount > 0f){
             Die();
         }
                  

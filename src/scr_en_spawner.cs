@@ -45,6 +45,9 @@ public class scr_en_spawner : MonoBehaviour {
 		if(80 <= round && round < 90){
 	        round_to_soldier = 9;
 	    }
+		if(90 <= round){
+	        round_to_soldier = 10;
+	    }
 	}
 
 	void Update () {
@@ -52,7 +55,7 @@ public class scr_en_spawner : MonoBehaviour {
 
 	int my = gameController.GetComponent<scr_gameController>().myKills;
 	int en = gameController.GetComponent<scr_gameController>().enKills;
-	q = (my+1) / (en+1);
+	q = (my+1f) / (en+1);
 		if(ttimer > difficulty){
 	ttimer = 0;
 	Instantiate(AllSoldiers[Random.Range(0,round_to_soldier)], new Vector3(0,0,0) + transform.TransformPoint(0,0,0), gameObject.transform.rotation);		

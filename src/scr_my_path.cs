@@ -134,13 +134,13 @@ public class scr_my_path : MonoBehaviour
     {
         transform.position = Vector3.MoveTowards(transform.position, waypoint_22, Time.deltaTime * speed);
 
-        if (fireCountdown <= 0 && allowed)
+        if (fireCountdown <= 0 && allowed && target != null)
         {
             animator.speed = 1;
             Shoot();
             fireCountdown = 100f;
         }
-        fireCountdown -= fireRate * (1 + (PercfireRate / 100));
+        fireCountdown -= fireRate * (1 + (PercfireRate / 100)) * Time.deltaTime * 60;
 
         if (!my_base && !GameControllerScript.nowround)
         {
@@ -177,49 +177,49 @@ public class scr_my_path : MonoBehaviour
                     Vector3 rotation = lookRotation.eulerAngles;
 
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc, -acc), 0f);
-                    bulletList[i + 1].transform.position = firePoint.position;
-                    bulletList[i + 1].transform.rotation = firePoint.rotation;
-                    bulletList[i + 1].SetActive(true);
-                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(target);
-                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(damage);
-                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(Klasse);
-                    bulletList[i + 1].GetComponent<Bullet_s>().Seek(transform.forward);
+                    bulletList[(i + 1) % bulletList.Count].transform.position = firePoint.position;
+                    bulletList[(i + 1) % bulletList.Count].transform.rotation = firePoint.rotation;
+                    bulletList[(i + 1) % bulletList.Count].SetActive(true);
+                    bulletList[(i + 1) % bulletList.Count].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[(i + 1) % bulletList.Count].GetComponent<Bullet_s>().Seek(damage * (1 + (Percdamage / 100)));
+                    bulletList[(i + 1) % bulletList.Count].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[(i + 1) % bulletList.Count].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
                     rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc, -acc), 0f);
-                    bulletList[i + 2].transform.position = firePoint.position;
-                    bulletList[i + 2].transform.rotation = firePoint.rotation;
-                    bulletList[i + 2].SetActive(true);
-                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(target);
-                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(damage);
-                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(Klasse);
-                    bulletList[i + 2].GetComponent<Bullet_s>().Seek(transform.forward);
+                    bulletList[(i + 2) % bulletList.Count].transform.position = firePoint.position;
+                    bulletList[(i + 2) % bulletList.Count].transform.rotation = firePoint.rotation;
+                    bulletList[(i + 2) % bulletList.Count].SetActive(true);
+                    bulletList[(i + 2) % bulletList.Count].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[(i + 2) % bulletList.Count].GetComponent<Bullet_s>().Seek(damage * (1 + (Percdamage / 100)));
+                    bulletList[(i + 2) % bulletList.Count].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[(i + 2) % bulletList.Count].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
                     rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc, -acc), 0f);
-                    bulletList[i + 4].transform.position = firePoint.position;
-                    bulletList[i + 4].transform.rotation = firePoint.rotation;
-                    bulletList[i + 4].SetActive(true);
-                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(target);
-                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(damage);
-                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(Klasse);
-                    bulletList[i + 4].GetComponent<Bullet_s>().Seek(transform.forward);
+                    bulletList[(i + 4) % bulletList.Count].transform.position = firePoint.position;
+                    bulletList[(i + 4) % bulletList.Count].transform.rotation = firePoint.rotation;
+                    bulletList[(i + 4) % bulletList.Count].SetActive(true);
+                    bulletList[(i + 4) % bulletList.Count].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[(i + 4) % bulletList.Count].GetComponent<Bullet_s>().Seek(damage * (1 + (Percdamage / 100)));
+                    bulletList[(i + 4) % bulletList.Count].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[(i + 4) % bulletList.Count].GetComponent<Bullet_s>().Seek(transform.forward);
 
                     dir = target.position - transform.position;
                     lookRotation = Quaternion.LookRotation(dir);
                     rotation = lookRotation.eulerAngles;
                     transform.rotation = Quaternion.Euler(0f, rotation.y + Random.Range(acc, -acc), 0f);
-                    bulletList[i + 5].transform.position = firePoint.position;
-                    bulletList[i + 5].transform.rotation = firePoint.rotation;
-                    bulletList[i + 5].SetActive(true);
-                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(target);
-                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(damage);
-                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(Klasse);
-                    bulletList[i + 5].GetComponent<Bullet_s>().Seek(transform.forward);
+                    bulletList[(i + 5) % bulletList.Count].transform.position = firePoint.position;
+                    bulletList[(i + 5) % bulletList.Count].transform.rotation = firePoint.rotation;
+                    bulletList[(i + 5) % bulletList.Count].SetActive(true);
+                    bulletList[(i + 5) % bulletList.Count].GetComponent<Bullet_s>().Seek(target);
+                    bulletList[(i + 5) % bulletList.Count].GetComponent<Bullet_s>().Seek(damage * (1 + (Percdamage / 100)));
+                    bulletList[(i + 5) % bulletList.Count].GetComponent<Bullet_s>().Seek(Klasse);
+                    bulletList[(i + 5) % bulletList.Count].GetComponent<Bullet_s>().Seek(transform.forward);
                 }
 
 
@@ -234,7 +234,7 @@ public class scr_my_path : MonoBehaviour
     {
 
         health -= amount;
-        if (health <= 0)
+        if (health <= 0 && health + amount > 0)
         {
             Die();
         }

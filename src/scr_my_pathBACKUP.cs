@@ -69,10 +69,10 @@ public class scr_my_pathBACKUP : MonoBehaviour
 			animator = GetComponent<Animator>(); //Rufen Sie den Animator, der in dieses Objekt geholt wurde.
 			range = range + Random.Range(0f, 30f);
 			
-			speed2 = speed * ((100f+Percspeed)/100f);
 			GC = GameObject.FindWithTag("GC");
 			GameControllerScript = GC.GetComponent<scr_gameController>();
 			whatami();
+			speed2 = speed * ((100f+Percspeed)/100f);
 			
 			cooldown = cooldown*(1f+(Perccooldown/100f));
 			
@@ -206,7 +206,7 @@ public class scr_my_pathBACKUP : MonoBehaviour
 			fireCountdown = 100f;
         }
 
-		fireCountdown -= fireRate*(1f+(PercfireRate/100f));
+		fireCountdown -= fireRate*(1f+(PercfireRate/100f))*Time.deltaTime*60f;
 		if(my_base == false)
 		{
 		if(GameControllerScript.nowround == false)
@@ -241,7 +241,7 @@ public class scr_my_pathBACKUP : MonoBehaviour
 	 public void TakeDamage(float amount, string shooter)
     {
         health -= amount;
-        if (health <= 0)
+        if (health <= 0 && health + amount > 0)
         {
             Die();
         }

@@ -144,7 +144,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_Glock >= 0)
 		{
-		is_Glock = is_Glock-cd_Glock;
+		is_Glock = is_Glock-cd_Glock*Time.deltaTime*60f;
 		}
 		if(is_Glock < 0)
 		{
@@ -172,7 +172,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_44Mag >= 0)
 		{
-		is_44Mag = is_44Mag-cd_44Mag;
+		is_44Mag = is_44Mag-cd_44Mag*Time.deltaTime*60f;
 		}
 		if(is_44Mag < 0)
 		{
@@ -200,7 +200,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_AN94 >= 0)
 		{
-		is_AN94 = is_AN94-cd_AN94;
+		is_AN94 = is_AN94-cd_AN94*Time.deltaTime*60f;
 		}
 		if(is_AN94 < 0)
 		{
@@ -228,7 +228,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_AK74U >= 0)
 		{
-		is_AK74U = is_AK74U-cd_AK74U;
+		is_AK74U = is_AK74U-cd_AK74U*Time.deltaTime*60f;
 		}
 		if(is_AK74U < 0)
 		{
@@ -256,7 +256,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_AK47 >= 0)
 		{
-		is_AK47 = is_AK47-cd_AK47;
+		is_AK47 = is_AK47-cd_AK47*Time.deltaTime*60f;
 		}
 		if(is_AK47 < 0)
 		{
@@ -287,7 +287,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_G3 >= 0)
 		{
-		is_G3 = is_G3-cd_G3;
+		is_G3 = is_G3-cd_G3*Time.deltaTime*60f;
 		}
 		if(is_G3 < 0)
 		{
@@ -315,7 +315,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_Sniper >= 0)
 		{
-		is_Sniper = is_Sniper-cd_Sniper;
+		is_Sniper = is_Sniper-cd_Sniper*Time.deltaTime*60f;
 		}
 		if(is_Sniper < 0)
 		{
@@ -343,7 +343,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_Shotgun >= 0)
 		{
-		is_Shotgun = is_Shotgun-cd_Shotgun;
+		is_Shotgun = is_Shotgun-cd_Shotgun*Time.deltaTime*60f;
 		}
 		if(is_Shotgun < 0)
 		{
@@ -371,7 +371,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_RPG >= 0)
 		{
-		is_RPG = is_RPG-cd_RPG;
+		is_RPG = is_RPG-cd_RPG*Time.deltaTime*60f;
 		}
 		if(is_RPG < 0)
 		{
@@ -399,7 +399,7 @@ public class scr_my_spawner : MonoBehaviour
 	{
 		if(is_Granat >= 0)
 		{
-		is_Granat = is_Granat-cd_Granat;
+		is_Granat = is_Granat-cd_Granat*Time.deltaTime*60f;
 		}
 		if(is_Granat < 0)
 		{

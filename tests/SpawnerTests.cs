@@ -27,6 +27,29 @@ public class SpawnerTests
     }
 
     [Fact]
+    public void CooldownsAndFireCountdownsHoldWhileTheGuidePausesTheBattle()
+    {
+        Game.Start();
+        Game.Do("scr_Levelswitch.PlayGame", "frames 70");
+        Assert.Equal(0f, Time.timeScale);
+        var spawner = Game.Find<scr_my_spawner>();
+        Object.Instantiate(Game.Find<scr_en_spawner>().AllSoldiers[0]);
+        Game.Do("scr_my_spawner._Glock2", "frames 1");
+        var mine = Game.Obj("myGlock").GetComponent<scr_my_path>();
+        var theirs = Game.Obj("enGlock").GetComponent<scr_en_path>();
+        float myCountdown = mine.fireCountdown, theirCountdown = theirs.fireCountdown;
+        Game.Do("frames 60");
+        Assert.Equal(0f, spawner.sl_Glock.value);
+        Assert.Equal(myCountdown, mine.fireCountdown);
+        Assert.Equal(theirCountdown, theirs.fireCountdown);
+
+        for (int i = 0; i < 7; i++) Game.Do("Tutorial2.tutgo", "frames 1");
+        Assert.Equal(1f, Time.timeScale);
+        Game.Do("frames 30");
+        Assert.InRange(spawner.sl_Glock.value, 0.3f, 0.4f);
+    }
+
+    [Fact]
     public void UpgradesReachTheSoldiersThatAreCalledIn()
     {
         Battle.Open(("GlockPerchealth", 50), ("GlockPerccooldown", 100));
@@ -54,12 +77,16 @@ public class SpawnerTests
     [Fact]
     public void EnemyClassesFollowTheRound()
     {
-        Battle.Open(("round", 25));
-        var en = Game.Find<scr_en_spawner>();
-        en.difficulty = 0;
-        en.SoldierPoints = 100000;
-        Game.Do("frames 150");
-        var names = Engine.Live().Where(g => g.tag == "enemy" && g.name != "en_base").Select(g => g.name).Distinct().ToArray();
-        Assert.Equal(new[] { "enAK74u", "enGlock", "enMagnum" }, names.OrderBy(n => n));
+        string[] Classes(int round)
+        {
+            Battle.Open(("round", round));
+            var en = Game.Find<scr_en_spawner>();
+            en.difficulty = 0;
+            en.SoldierPoints = 100000;
+            Game.Do("frames 150");
+            return Engine.Live().Where(g => g.tag == "enemy" && g.name != "en_base").Select(g => g.name).Distinct().OrderBy(n => n).ToArray();
+        }
+        Assert.Equal(new[] { "enAK74u", "enGlock", "enMagnum" }, Classes(25));
+        Assert.Contains("enRPG", Classes(95));
     }
 }
