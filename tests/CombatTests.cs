@@ -49,7 +49,7 @@ public class CombatTests
         Assert.Equal(0, Battle.Active("Bullet_s"));
     }
 
-    /// <summary>Fires a Bullet_s or Bullet_e round of the prefab from a point along +z, aimed at target.</summary>
+    /// <summary>Fires a Bullet_s or Bullet_e round of the prefab from (x, 0, -2) along +z for 25 damage, aimed at target.</summary>
     static void Fire(GameObject prefab, float x, Transform target)
     {
         GameObject round = Object.Instantiate(prefab, new Vector3(x, 0f, -2f), Quaternion.identity);
