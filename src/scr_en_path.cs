@@ -73,17 +73,17 @@ public class scr_en_path : MonoBehaviour
         // The base skips everything below, and its Update does nothing. It only gains 10 health
         // per round: round 3 and health 100 give 130.
         if(my_base){
-            int x = PlayerPrefs.GetInt("round");
+            int round = PlayerPrefs.GetInt("round");
             waypoint_21 = new Vector3(-30f,0,0);
-            health = x*10 + health;
+            health = round*10 + health;
         }
 
         if(!my_base){
         // Both arguments are ints, so the int overload runs and the lane is a whole number from
         // -10 to 9.
-        float random1 = Random.Range(-10,10);
-        waypoint_21 = new Vector3(-30f,0,random1);
-        waypoint_22 = new Vector3(30f,0,random1);
+        float lane = Random.Range(-10,10);
+        waypoint_21 = new Vector3(-30f,0,lane);
+        waypoint_22 = new Vector3(30f,0,lane);
         transform.position = waypoint_21;
         route = 1;
         // Targeting runs now and then every 2 seconds, not every frame, so a soldier keeps its

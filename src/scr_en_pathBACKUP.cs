@@ -49,9 +49,9 @@ public class scr_en_pathBACKUP : MonoBehaviour {
 	        waypoint_21 = new Vector3(-30.0f, 0.0f, 0); //my
 	    }
 	    if(!my_base){
-        	float selector = Random.Range(-10,10);
-            waypoint_21 = new Vector3(-30.0f, 0.0f,selector); //my
-            waypoint_22 = new Vector3(30.0f,0.0f,selector);
+        	float lane = Random.Range(-10,10);
+            waypoint_21 = new Vector3(-30.0f, 0.0f,lane); //my
+            waypoint_22 = new Vector3(30.0f,0.0f,lane);
 			transform.position = waypoint_21;
 			route = 1;
 			InvokeRepeating("UpdateTarget", 0f, 1f);

@@ -50,15 +50,15 @@ public class scr_my_path : MonoBehaviour
         if (my_base)
         {
             waypoint_21 = new Vector3(30, 0, 0);
-            int intb = PlayerPrefs.GetInt("round");
-            health = (intb * 10) + health;
+            int round = PlayerPrefs.GetInt("round");
+            health = (round * 10) + health;
         }
 
         if (!my_base)
         {
-            float y = Random.Range(-10, 10);
-            waypoint_21 = new Vector3(30, 0, y);
-            waypoint_22 = new Vector3(-30, 0, y);
+            float lane = Random.Range(-10, 10);
+            waypoint_21 = new Vector3(30, 0, lane);
+            waypoint_22 = new Vector3(-30, 0, lane);
             transform.position = waypoint_21;
             route = 1;
             InvokeRepeating("UpdateTarget", 0f, 2f);
