@@ -73,7 +73,7 @@ public class Bullet_e : MonoBehaviour
 
     void HitTarget()
     {
-        GameObject effektOnDamage = (GameObject)Instantiate(ImpactEffekt, transform.position, transform.rotation);
+        GameObject effektOnDamage = Instantiate(ImpactEffekt, transform.position, transform.rotation);
 
         Destroy(effektOnDamage, 1f);
         
@@ -142,7 +142,7 @@ public class Bullet_e : MonoBehaviour
     void OnEnable()
     {
 
-        (this.transform).GetComponent<Rigidbody>().WakeUp();
+        GetComponent<Rigidbody>().WakeUp();
         Invoke("hideBullet", 6f);
 
         timer = 0;
@@ -156,7 +156,7 @@ public class Bullet_e : MonoBehaviour
     void OnDisable()
     {
 
-        (this.transform).GetComponent<Rigidbody>().WakeUp();
+        GetComponent<Rigidbody>().WakeUp();
         // Clears the pending hideBullet call so that a timer from an earlier flight cannot hide
         // the bullet after it is reused.
         CancelInvoke();

@@ -67,7 +67,7 @@ public class Bullet_s : MonoBehaviour
 
     void HitTarget()
     {
-        GameObject effektOnDamage = (GameObject)Instantiate(ImpactEffekt, transform.position, transform.rotation);
+        GameObject effektOnDamage = Instantiate(ImpactEffekt, transform.position, transform.rotation);
 
         Destroy(effektOnDamage, 1f);
 
@@ -133,7 +133,7 @@ public class Bullet_s : MonoBehaviour
     void OnEnable()
     {
 
-        (this.transform).GetComponent<Rigidbody>().WakeUp();
+        GetComponent<Rigidbody>().WakeUp();
         Invoke("hideBullet", 6f);
 
         timer = 0;
@@ -147,7 +147,7 @@ public class Bullet_s : MonoBehaviour
     void OnDisable()
     {
 
-        (this.transform).GetComponent<Rigidbody>().WakeUp();
+        GetComponent<Rigidbody>().WakeUp();
         CancelInvoke();
     }
 }

@@ -178,7 +178,7 @@ public class scr_en_pathBACKUP : MonoBehaviour {
 	
 
 	void Shoot(){
-	GameObject bulletGO = (GameObject)Instantiate(bulletPreFab, firePoint.position, firePoint.rotation);
+	GameObject bulletGO = Instantiate(bulletPreFab, firePoint.position, firePoint.rotation);
 	Bullet_e bullet = bulletGO.GetComponent<Bullet_e>();
 	if(bullet != null){
 	bullet.Seek (target);

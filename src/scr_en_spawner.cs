@@ -58,7 +58,7 @@ public class scr_en_spawner : MonoBehaviour {
 	q = (my+1f) / (en+1);
 		if(ttimer > difficulty){
 	ttimer = 0;
-	Instantiate(AllSoldiers[Random.Range(0,round_to_soldier)], new Vector3(0,0,0) + transform.TransformPoint(0,0,0), gameObject.transform.rotation);		
+	Instantiate(AllSoldiers[Random.Range(0,round_to_soldier)], transform.TransformPoint(0,0,0), gameObject.transform.rotation);		
 		}
 	}
 }

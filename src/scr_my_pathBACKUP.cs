@@ -223,7 +223,7 @@ public class scr_my_pathBACKUP : MonoBehaviour
 	 void Shoot()
     {
 		
-        GameObject bulletGO = (GameObject)Instantiate(bulletPreFab, firePoint.position, firePoint.rotation);
+        GameObject bulletGO = Instantiate(bulletPreFab, firePoint.position, firePoint.rotation);
         Bullet_s bullet = bulletGO.GetComponent<Bullet_s>();
 
         if (bullet != null)

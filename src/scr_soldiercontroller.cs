@@ -515,13 +515,13 @@ public class scr_soldiercontroller : MonoBehaviour {
 		if (page != 10) {wRPG.SetActive (false);}
 
 		//set text
-		Tdamage.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().damage;
-		TfireRate.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().fireRate;
-		Thealth.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().health;
-		Trange.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().range;
-		Tspeed.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().speed;
-		Tcooldown.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().cooldown;
-		Tarmor.text = string.Empty + Platzhalter.GetComponent<scr_my_path> ().armor;
+		Tdamage.text = "" + Platzhalter.GetComponent<scr_my_path> ().damage;
+		TfireRate.text = "" + Platzhalter.GetComponent<scr_my_path> ().fireRate;
+		Thealth.text = "" + Platzhalter.GetComponent<scr_my_path> ().health;
+		Trange.text = "" + Platzhalter.GetComponent<scr_my_path> ().range;
+		Tspeed.text = "" + Platzhalter.GetComponent<scr_my_path> ().speed;
+		Tcooldown.text = "" + Platzhalter.GetComponent<scr_my_path> ().cooldown;
+		Tarmor.text = "" + Platzhalter.GetComponent<scr_my_path> ().armor;
 		TsClass.text = "Class: " + Platzhalter.GetComponent<scr_my_path> ().Klasse;
 		xPoints.text = "DogTags: " + Money;
 	}
