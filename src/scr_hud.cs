@@ -29,7 +29,6 @@ public class scr_hud : MonoBehaviour {
         if(!gemacht){
             Debug.Log("Triggered");
             m_XAxis = m_XAxis + 250;
-            m_YAxis = m_YAxis;
             gemacht = true;
         }
     }
