@@ -165,9 +165,9 @@ public class scr_my_pathBACKUP : MonoBehaviour
  
 			case(1):
 			transform.position = Vector3.MoveTowards(transform.position, waypoint_21, Time.deltaTime*speed);
-			float dist_to_waypoint_22;
-			dist_to_waypoint_22 = Vector3.Distance(waypoint_21, transform.position);
-			if(dist_to_waypoint_22 == 0)
+			float dist_to_waypoint_21b;
+			dist_to_waypoint_21b = Vector3.Distance(waypoint_21, transform.position);
+			if(dist_to_waypoint_21b == 0)
 			{
 				step++;
 			}
@@ -175,9 +175,9 @@ public class scr_my_pathBACKUP : MonoBehaviour
  
 			case(2):
 			transform.position = Vector3.MoveTowards(transform.position, waypoint_22, Time.deltaTime*speed);
-			float dist_to_waypoint_23;
-			dist_to_waypoint_23 = Vector3.Distance(waypoint_22, transform.position);
-			if(dist_to_waypoint_23 == 0)
+			float dist_to_waypoint_22;
+			dist_to_waypoint_22 = Vector3.Distance(waypoint_22, transform.position);
+			if(dist_to_waypoint_22 == 0)
 			{
 				step++;
 			}
@@ -185,9 +185,9 @@ public class scr_my_pathBACKUP : MonoBehaviour
 			
 			case(3):
 			transform.position = Vector3.MoveTowards(transform.position, waypoint_22, Time.deltaTime*speed);
-			float dist_to_waypoint_24;
-			dist_to_waypoint_24 = Vector3.Distance(waypoint_22, transform.position);
-			if(dist_to_waypoint_24 == 0)
+			float dist_to_waypoint_22b;
+			dist_to_waypoint_22b = Vector3.Distance(waypoint_22, transform.position);
+			if(dist_to_waypoint_22b == 0)
 			{
 				step++;
 			}
